@@ -146,7 +146,7 @@ public static class Scenes {
 		Spiner ("Spiner", 10, hero, false);
 		SpinerScript hiding = Spiner ("SpinerHide", 40, hero, true);
 		hiding.positionShow = new Vector3 (40, GroundTop + 0.5f, 0);
-		hiding.positionHide = new Vector3 (40, GroundTop - 0.7f, 0);
+		hiding.positionHide = new Vector3 (40, GroundTop - 0.3f, 0);
 		hiding.GetComponent<Rigidbody2D> ().gravityScale = 0;
 
 		GameObject tank1 = Tank ("Tank1", 46, 3);
