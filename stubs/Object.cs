@@ -163,7 +163,7 @@ namespace UnityEngine {
 			return parentTransform ? parentTransform.TransformPoint (local) : local;
 		}
 
-		public Vector3 InverseTransformPoint (Vector3 point) {
+		internal Vector3 InverseTransformPoint (Vector3 point) {
 			Vector3 local = parentTransform ? parentTransform.InverseTransformPoint (point) : point;
 			local = Quaternion.Euler (0, 0, -localRotation.z).Rotate (local - localPosition);
 			return new Vector3 (Divide (local.x, localScale.x), Divide (local.y, localScale.y), Divide (local.z, localScale.z));

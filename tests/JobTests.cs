@@ -214,7 +214,7 @@ public class JobTests {
 
 		Stick (0, 1);
 		PowerUpFlyScript carrier = Get<PowerUpFlyScript> ("PowerUpCarrier");
-		while (carrier && carrier.Position ().x < Hero.transform.position.x - 0.3f) {
+		for (int i = 0; i < 200 && carrier.Position ().x < Hero.transform.position.x - 0.3f; i++) {
 			Run (0.02f);
 		}
 		Press ("fire");
@@ -298,13 +298,12 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void RunnersComeFromTheEdgeTowardTheHeroAndDieToABullet () {
+	public void RunnersComeFromTheEdgeTurnOrJumpDieToABulletSplashOutAndKillOnTouch () {
 		Game (runners: true, settle: 0);
 		GameObject runner = Await ("EnemyRun(Clone)", 3.1f);
 		float x = runner.transform.position.x;
 		Assert.InRange (System.Math.Abs (x - Camera.main.transform.position.x), 5.04f, 7);
 		Assert.Equal (Hero.transform.position.x > x, runner.GetComponent<RunScript> ().isMoveRight);
-
 		Common.IsBoss = true;
 		runner.transform.position = new Vector3 (Hero.transform.position.x + 1.5f, Scenes.GroundTop + 0.545f, 0);
 		runner.GetComponent<RunScript> ().isMoveRight = false;
@@ -316,6 +315,28 @@ public class JobTests {
 		Assert.False (runner);
 		Assert.Single (All ("Explosive(Clone)"));
 		Assert.Null (Await ("EnemyRun(Clone)", 4));
+
+		Stick (0, 0);
+		Put (16);
+		RunScript turner = Runner (18.6f, Scenes.GroundTop + 0.545f);
+		Run (0.4f);
+		Assert.True (!turner.isMoveRight || Velocity (turner.gameObject).y > 0);
+
+		Put (29);
+		RunScript swimmer = Runner (32.5f, 0);
+		Run (1);
+		Assert.False (swimmer);
+		Assert.Single (All ("WaterAnimation(Clone)"));
+
+		Runner (Hero.transform.position.x - 1, Scenes.GroundTop + 0.545f);
+		Run (1);
+		Assert.Equal (4, HeroInfo.Heath);
+	}
+
+	static RunScript Runner (float x, float y) {
+		GameObject runner = (GameObject)Object.Instantiate (Resources.Load<GameObject> ("Prefab/EnemyRun"));
+		runner.transform.position = new Vector3 (x, y, 0);
+		return runner.GetComponent<RunScript> ();
 	}
 
 	[Fact]
@@ -331,6 +352,7 @@ public class JobTests {
 		Assert.Equal (3, All ("EnemyBulletN(Clone)").Length);
 		Run (0.8f);
 		Assert.Equal (4, HeroInfo.Heath);
+		Assert.Equal (2, All ("EnemyBulletN(Clone)").Length);
 
 		Run (3.5f);
 		Stick (1, 0);
@@ -427,6 +449,7 @@ public class JobTests {
 		Assert.False (Common.IsBoss);
 		Put (70);
 		Assert.Equal (62, camera.position.x);
+		Assert.False (GameObject.Find ("PowerUpCarrier"));
 		Assert.True (Common.IsBoss);
 	}
 

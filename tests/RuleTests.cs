@@ -47,6 +47,7 @@ public class RuleTests {
 		for (int i = 0; i < 4; i++) {
 			GameObject runner = Await ("EnemyRun(Clone)", 3.1f);
 			spawns.Add (runner.transform.position.x);
+			Assert.Equal (runner.transform.position.x < 33, runner.GetComponent<RunScript> ().isMoveRight);
 			Object.Destroy (runner);
 		}
 		Assert.Equal (new HashSet<float> { 26.5f, 39.5f }, spawns);
