@@ -109,7 +109,7 @@ public static class Program {
 				line += " image=" + (image.sprite ? image.sprite.name : "none") + " " + image.color;
 			}
 			if (sprite) {
-				line += " sprite=" + (sprite.enabled ? "on" : "off");
+				line += " sprite=" + (sprite.enabled ? "on" : "off") + (sprite.sprite ? " " + sprite.sprite.name : "");
 			}
 			if (animator && animator.LastTrigger != null) {
 				line += " anim=" + animator.LastTrigger;

@@ -225,7 +225,7 @@ public static class Scenes {
 	}
 
 	static GameObject Tank (string name, float x, int numberEX) {
-		GameObject tank = Show (Make (name, x, GroundTop + 0.5f, null, "Enemy"), name + "/body");
+		GameObject tank = Show (Make (name, x, GroundTop + 0.5f, null, "Enemy"), name.Replace ("Tank", "Tank_") + "/body");
 		Box (tank, 1.6f, 1, true);
 		tank.AddComponent<AudioSource> ();
 		HitScript hit = tank.AddComponent<HitScript> ();

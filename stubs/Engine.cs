@@ -50,12 +50,16 @@ namespace UnityEngine {
 			pendingScene = null;
 		}
 
-		/// <summary>Replaces the scene with the named one at once.</summary>
+		/// <summary>
+		/// Replaces the scene with the named one at once. Its scripts start before anything else can
+		/// reach them, as they would before the next frame's first update.
+		/// </summary>
 		public static void Load (string name) {
 			Clear ();
 			sceneName = name;
 			scenes [name] ();
 			Debug.Log ("[scene] " + name);
+			StartScripts ();
 		}
 
 		/// <summary>Runs frames of FrameTime game time each, scaled by Time.timeScale.</summary>
