@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine {
 	public static class Engine {
@@ -222,7 +221,7 @@ namespace UnityEngine {
 				if (pair.Key is Component) {
 					for (Type t = pair.Key.GetType (); t != typeof (Component); t = t.BaseType) {
 						foreach (FieldInfo field in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-							if (!field.IsNotSerialized) {
+							if (!field.IsDefined (typeof (NonSerializedAttribute))) {
 								field.SetValue (pair.Value, CopyOf (field.GetValue (pair.Key), copies));
 							}
 						}
