@@ -156,7 +156,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void EachWeaponFiresItsWayAndBulletsLeaveThePastTheScreen () {
+	public void EachWeaponFiresItsWayAndBulletsLeavePastTheScreen () {
 		Game ();
 		Stick (0, 1);
 		Run (0.02f);
