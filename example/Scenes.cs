@@ -110,7 +110,7 @@ public static class Scenes {
 		CameraCheckScript cameraCheck = camera.gameObject.AddComponent<CameraCheckScript> ();
 		cameraCheck.endX = 62;
 
-		GameObject backdrop = Show (Make ("Mountain", 0, 1), "Scene/mountain");
+		GameObject backdrop = Show (Make ("Mountain", 0, 1, camera.transform), "Scene/mountain");
 		backdrop.AddComponent<MountainContrainScript> ().speed = 0.5f;
 
 		// The level, left to right: tiles one unit wide whose tops are at GroundTop.

@@ -433,14 +433,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void CameraFollowsTheHeroRightwardsToItsEndAndTheBackdropMovesAgainstIt () {
+	public void CameraFollowsTheHeroRightwardsToItsEndAndTheBackdropScrollsAtHalfItsSpeed () {
 		Game ();
 		Transform camera = Camera.main.transform;
 		Transform backdrop = GameObject.Find ("Mountain").transform;
 		Stick (1, 0);
 		Run (3);
 		Assert.InRange (Hero.transform.position.x - camera.position.x, 0, 0.1f);
-		Assert.Equal (-0.5f * camera.position.x, backdrop.position.x, 2);
+		Assert.Equal (0.5f * camera.position.x, backdrop.position.x, 2);
 		Stick (-1, 0);
 		Run (0.1f);
 		float x = camera.position.x;
