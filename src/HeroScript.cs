@@ -522,7 +522,7 @@ public class HeroScript : MonoBehaviour {
 		}else if(directory == Directory.UpRight){
 			angle = 35;
 		}else if(directory == Directory.UpLeft){
-			angle = 135;
+			angle = 145;
 		}else if(directory == Directory.Left){
 			angle = 180;
 		}else if(directory == Directory.Right){
@@ -530,7 +530,7 @@ public class HeroScript : MonoBehaviour {
 		}else if(directory == Directory.DownRight){
 			angle = -35;
 		}else if(directory == Directory.DownLeft){
-			angle = -135;
+			angle = -145;
 		}else if(directory == Directory.Down && !isGround){
 			angle = -90;
 		}

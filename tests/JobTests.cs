@@ -107,7 +107,7 @@ public class JobTests {
 		Game ();
 		HeroScript script = Hero.GetComponent<HeroScript> ();
 		(float x, float y, float angle)[] aims = {
-			(1, 0, 0), (1, 1, 35), (0, 1, 90), (-1, 1, 135), (-1, 0, 180), (-1, -1, -135), (1, -1, -35), (0.9f, 0.3f, 0) };
+			(1, 0, 0), (1, 1, 35), (0, 1, 90), (-1, 1, 145), (-1, 0, 180), (-1, -1, -145), (1, -1, -35), (0.9f, 0.3f, 0) };
 		foreach ((float x, float y, float angle) in aims) {
 			Stick (x, y);
 			Run (0.02f);
