@@ -598,7 +598,7 @@ public class HeroScript : MonoBehaviour {
 
 		HeroBulletScript script = bullet.GetComponent<HeroBulletScript>();
 		
-		bullet.transform.localRotation = Quaternion.Euler(new Vector3(1, 1, angle));
+		bullet.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, angle));
 		if(script){
 			script.StartFly(speed);
 		}else{
