@@ -127,6 +127,9 @@ public class HeroTopBodyScript : MonoBehaviour {
 		if (topAnimator.GetCurrentAnimatorStateInfo (0).IsName ("TopShotUp2") && name == "shot_up_2") {
 			return;
 		}
+		if (topAnimator.GetCurrentAnimatorStateInfo (0).IsName ("TopShotDown1") && name == "shot_down_1") {
+			return;
+		}
 		if (topAnimator.GetCurrentAnimatorStateInfo (0).IsName ("TopShotDown2") && name == "shot_down_2") {
 			return;
 		}
