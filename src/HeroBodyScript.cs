@@ -21,7 +21,7 @@ public class HeroBottomBodyScript : MonoBehaviour
 		}
 		// Ide turns the renderer back on, as ShowSpriteRenderer may have hidden it.
 		this.GetComponent<SpriteRenderer>().enabled = true;
-		animator.SetTrigger (HeroTopAnimatorDefineWithType (HeroBottomAnimatorType.Ide).parameter);
+		animator.SetTrigger (HeroBottomAnimatorDefineWithType (HeroBottomAnimatorType.Ide).parameter);
 	}
 	public void Run ()
 	{
@@ -29,7 +29,7 @@ public class HeroBottomBodyScript : MonoBehaviour
 			return;
 		}
 
-		animator.SetTrigger (HeroTopAnimatorDefineWithType (HeroBottomAnimatorType.Run).parameter);
+		animator.SetTrigger (HeroBottomAnimatorDefineWithType (HeroBottomAnimatorType.Run).parameter);
 	}
 
 	public void Lie ()
@@ -40,7 +40,7 @@ public class HeroBottomBodyScript : MonoBehaviour
 		}
 		
 
-		animator.SetTrigger (HeroTopAnimatorDefineWithType (HeroBottomAnimatorType.Lie).parameter);
+		animator.SetTrigger (HeroBottomAnimatorDefineWithType (HeroBottomAnimatorType.Lie).parameter);
 	}
 	
 	public void Water ()
@@ -49,7 +49,7 @@ public class HeroBottomBodyScript : MonoBehaviour
 			return;
 		}
 
-		animator.SetTrigger (HeroTopAnimatorDefineWithType (HeroBottomAnimatorType.Water).parameter);
+		animator.SetTrigger (HeroBottomAnimatorDefineWithType (HeroBottomAnimatorType.Water).parameter);
 	}
 
 	public void ShowSpriteRenderer(bool show)
@@ -89,7 +89,7 @@ public class HeroBottomBodyScript : MonoBehaviour
 	bool IsAnimatorStages (HeroBottomAnimatorType[] types)
 	{
 		for (int i =0; i < types.Length; i++) {
-			HeroBottomAnimatorDefine hbad = HeroTopAnimatorDefineWithType (types [i]);
+			HeroBottomAnimatorDefine hbad = HeroBottomAnimatorDefineWithType (types [i]);
 			if (IsAnimatorStage (hbad.name)) {
 				return true;
 			}
@@ -101,7 +101,7 @@ public class HeroBottomBodyScript : MonoBehaviour
 	/// Maps each type to the Animator state name and the trigger parameter; unknown types give
 	/// empty strings, which match no state.
 	/// </summary>
-	static HeroBottomAnimatorDefine HeroTopAnimatorDefineWithType (HeroBottomAnimatorType type)
+	static HeroBottomAnimatorDefine HeroBottomAnimatorDefineWithType (HeroBottomAnimatorType type)
 	{	
 		switch (type) {
 		case	HeroBottomAnimatorType.Ide:
