@@ -31,8 +31,7 @@ public class PauseBannerScript : MonoBehaviour {
 	void LoadSound () {
 		Common.ChangeAudioVolume ();
 		// The label shows the state after the toggle.
-		string fileName = (Common.IsSoundOn) ? "Sound:On" : "Sound:Off";
-		textSound.text = fileName;
+		textSound.text = (Common.IsSoundOn) ? "Sound:On" : "Sound:Off";
 	}
 
 	public void myGotoHome() {
