@@ -84,9 +84,8 @@ public class HitScript : MonoBehaviour {
 
 	Vector2 RandomPos()
 	{
-		Vector2 oo = (Vector2)transform.position;
+		Vector2 position = transform.position;
 		Vector2 deltaOffest = new Vector2 (0.6f, 0.6f);
-		Vector2 temp = new Vector2 (Random.Range( oo.x - deltaOffest.x , oo.x + deltaOffest.x), Random.Range( oo.y - deltaOffest.y , oo.y + deltaOffest.y));
-		return temp;
+		return new Vector2 (Random.Range( position.x - deltaOffest.x , position.x + deltaOffest.x), Random.Range( position.y - deltaOffest.y , position.y + deltaOffest.y));
 	}
 }

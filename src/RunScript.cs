@@ -29,7 +29,7 @@ public class RunScript : MonoBehaviour {
 	Vector3 oldPosition;
 
 	void FixedUpdate () {
-		if (Common.OutScreen ((Vector2)this.transform.position)) {
+		if (Common.OutScreen (this.transform.position)) {
 			Destroy(this.gameObject);
 		}
 		if (isDie) {
