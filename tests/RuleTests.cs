@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static World;
 
-/// <summary>The rules the jobs rest on, where a job's own test does not reach them.</summary>
+/// <summary>The rules the game rests on, where a play test does not reach them.</summary>
 public class RuleTests {
 	[Fact]
 	public void EachGameStartsWithFullLivesNoScoreAndNoBoss () {

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 using static World;
 
-/// <summary>One test a job of jobs.md, run through the scenes as the start builds them.</summary>
-public class JobTests {
+/// <summary>One test a part of the game, played through the scenes as the start builds them.</summary>
+public class PlayTests {
 	[Fact]
 	public void MainMenuFadesTheIconCyclesTheTextAndShowsTheAdEverySecondOpening () {
 		Menu ();
